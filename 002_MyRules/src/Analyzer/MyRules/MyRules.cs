@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using Microsoft.StyleCop;
+using Microsoft.StyleCop.CSharp;
+
+namespace MyRules
+{
+    [SourceAnalyzer(typeof(CsParser))]
+    public class MyRules : SourceAnalyzer
+    {
+        public override void AnalyzeDocument(CodeDocument document)
+        {
+            CsDocument csDoc = (CsDocument)document;
+            if (csDoc.RootElement != null && !csDoc.RootElement.Generated)
+            {
+                csDoc.WalkDocument(new CodeWalkerElementVisitor<object>(this.VisitElement), null, null);
+            }
+        }
+
+        private bool VisitElement(CsElement element, CsElement parentElement, object context)
+        {
+            if (element.ElementType == ElementType.Method)
+            {
+                bool openBracesFound = false;
+                bool closeBracesFound = false;
+
+                // Obtain the source code of the whole document
+                CsDocument doc = element.Document;
+                TextReader sourceReader = doc.SourceCode.Read();
+                string line;
+
+                // Iterate through each line of the document
+                while ((line = sourceReader.ReadLine()) != null)
+                {
+                    // Check if any of the rule has been broken
+                    if (line.Contains(".Open();"))
+                        openBracesFound = true;
+
+                    if (openBracesFound && line.Contains(".Close();"))
+                        closeBracesFound = true;
+                }
+
+                // If ".Open();" is found and ".Close();" is not, the rule is not followed
+                if (openBracesFound && !closeBracesFound)
+                {
+                    this.AddViolation(parentElement, "MyCustomRule", new object[] { "BlockStatementsShouldNotBeEmpty" });
+                }
+            }
+
+            return true;
+        }
+    }
+}
