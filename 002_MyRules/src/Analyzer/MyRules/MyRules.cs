@@ -1,7 +1,7 @@
 using System;
 using System.IO;
-using Microsoft.StyleCop;
-using Microsoft.StyleCop.CSharp;
+using StyleCop;
+using StyleCop.CSharp;
 
 namespace MyRules
 {
@@ -25,7 +25,7 @@ namespace MyRules
                 bool closeBracesFound = false;
 
                 // Obtain the source code of the whole document
-                CsDocument doc = element.Document;
+                CodeDocument doc = element.Document;
                 TextReader sourceReader = doc.SourceCode.Read();
                 string line;
 
