@@ -8,6 +8,7 @@ namespace MyRules.Tests
     {
         [Theory]
         [InlineData("class A { void M() { x.Open(); } }", true)]
+        [InlineData("class A { void M() { x.Open(); } }\nclass B { void N() { } }", true)]
         [InlineData("class A { void M() { x.Open();\n x.Close(); } }", false)]
         [InlineData("class A { void M() { x.Close();\n x.Open(); } }", true)]
         [InlineData("class A { int P { get { x.Open(); return 0; } } }", false)]

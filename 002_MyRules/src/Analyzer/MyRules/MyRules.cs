@@ -28,10 +28,14 @@ namespace MyRules
                 CodeDocument doc = element.Document;
                 TextReader sourceReader = doc.SourceCode.Read();
                 string line;
+                int lineNumber = 0;
 
                 // Iterate through each line of the document
                 while ((line = sourceReader.ReadLine()) != null)
                 {
+                    if (++lineNumber < element.LineNumber || lineNumber > element.Location.EndPoint.LineNumber)
+                        continue;
+
                     // Check if any of the rule has been broken
                     if (line.Contains(".Open();"))
                         openBracesFound = true;
