@@ -21,8 +21,8 @@ namespace MyRules
         {
             if (element.ElementType == ElementType.Method)
             {
-                bool openBracesFound = false;
-                bool closeBracesFound = false;
+                bool openCallFound = false;
+                bool closeCallFound = false;
 
                 // Obtain the source code of the whole document
                 CodeDocument doc = element.Document;
@@ -38,14 +38,14 @@ namespace MyRules
 
                     // Check if any of the rule has been broken
                     if (line.Contains(".Open();"))
-                        openBracesFound = true;
+                        openCallFound = true;
 
-                    if (openBracesFound && line.Contains(".Close();"))
-                        closeBracesFound = true;
+                    if (openCallFound && line.Contains(".Close();"))
+                        closeCallFound = true;
                 }
 
                 // If ".Open();" is found and ".Close();" is not, the rule is not followed
-                if (openBracesFound && !closeBracesFound)
+                if (openCallFound && !closeCallFound)
                 {
                     this.AddViolation(parentElement, "MyCustomRule", new object[] { "BlockStatementsShouldNotBeEmpty" });
                 }
