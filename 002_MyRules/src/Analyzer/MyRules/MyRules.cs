@@ -25,8 +25,7 @@ namespace MyRules
                 bool closeCallFound = false;
 
                 // Obtain the source code of the whole document
-                CodeDocument doc = element.Document;
-                TextReader sourceReader = doc.SourceCode.Read();
+                TextReader sourceReader = element.Document.SourceCode.Read();
                 string line;
                 int lineNumber = 0;
 
